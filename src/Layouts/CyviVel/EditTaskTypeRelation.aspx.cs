@@ -67,10 +67,10 @@ namespace CyviVel.Layouts.CyviVel
         //Event Handler
         protected void _gridTasks_Editing(object sender, System.Web.UI.WebControls.GridViewEditEventArgs e)
         {
-            // Only the edit index is set; the grid shows edit mode when it is bound again, which
-            // Page_Load does on every request.
+            // Page_Load bound the grid before this event, so it is bound again to show the row in edit mode.
             _gridTasks.EditIndex = e.NewEditIndex;
             GridViewRow row = _gridTasks.Rows[e.NewEditIndex];
+            DatabindGridView();
         }
         //Event Handler
         protected void _gridTasks_RowDataBound(object sender, System.Web.UI.WebControls.GridViewRowEventArgs e)
