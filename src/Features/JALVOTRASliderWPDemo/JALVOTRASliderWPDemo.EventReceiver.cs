@@ -32,6 +32,7 @@ namespace CyviVel.Features.JALVOTRASliderWPDemo
                 // The list is resolved by its URL under the root web, so it is found by address
                 // rather than by display title.
                 SPList libraryDocs = web.GetList(SPUrlUtility.CombineUrl(web.Url, "Lists/JALVOTRAPictures"));
+                ProvisionListsWithXmlData(System.IO.Path.Combine(properties.Definition.RootDirectory, "PictureFolders.xml"), libraryDocs);
             }
         }
 
