@@ -23,9 +23,11 @@ namespace Microsoft.SharePoint
         }
 
         public string Url { get; private set; }
-        public SPWeb RootWeb { get { return new SPWeb(this); } }
+        private SPWeb _rootWeb;
+        /// <summary>The site's own root web: one object until the site is disposed, which disposes it too.</summary>
+        public SPWeb RootWeb { get { return _rootWeb ?? (_rootWeb = new SPWeb(this)); } }
         public SPWeb OpenWeb() { return new SPWeb(this); }
-        public void Dispose() { }
+        public void Dispose() { RootWeb.Dispose(); }
     }
 
     public class SPWeb : IDisposable
@@ -44,7 +46,8 @@ namespace Microsoft.SharePoint
             return list;
         }
 
-        public void Dispose() { }
+        internal bool Disposed;
+        public void Dispose() { Disposed = true; }
     }
 
     public class SPListCollection
@@ -79,12 +82,23 @@ namespace Microsoft.SharePoint
                 item.Attributes().ToDictionary(a => a.Name.LocalName, a => (object)a.Value))).ToList();
         }
 
-        public SPListItemCollection Items { get { return new SPListItemCollection(this, All); } }
+        /// <summary>Every list here belongs to the root web, and can't be read once that web was disposed.</summary>
+        private List<SPListItem> Open
+        {
+            get
+            {
+                if (_site.RootWeb.Disposed)
+                    throw new InvalidOperationException("The web of list '" + Title + "' was disposed.");
+                return All;
+            }
+        }
+
+        public SPListItemCollection Items { get { return new SPListItemCollection(this, Open); } }
         public SPFolder RootFolder { get { return new SPFolder { ServerRelativeUrl = "/" + Url }; } }
 
         public SPListItem GetItemById(int id)
         {
-            return All.First(item => Convert.ToInt32(item["ID"]) == id);
+            return Open.First(item => Convert.ToInt32(item["ID"]) == id);
         }
 
         /// <summary>
@@ -97,7 +111,7 @@ namespace Microsoft.SharePoint
             XElement projected = XElement.Parse("<Fields>" + query.ProjectedFields + "</Fields>");
             XElement view = XElement.Parse("<View>" + query.ViewFields + "</View>");
             List<SPListItem> result = new List<SPListItem>();
-            foreach (SPListItem item in All)
+            foreach (SPListItem item in Open)
             {
                 Dictionary<string, object> fields = new Dictionary<string, object>(item.Fields);
                 foreach (XElement join in joins.Elements("Join"))
