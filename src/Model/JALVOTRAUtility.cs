@@ -11,7 +11,8 @@ namespace CyviVel.Model
         {
             try
             {
-                using (SPSite site = new SPSite(rootUrl))
+                // The site is left open: the list returned below is read by the caller after this returns.
+                SPSite site = new SPSite(rootUrl);
                 {
                     using (SPWeb web = site.OpenWeb())
                     {

@@ -26,8 +26,8 @@ namespace CyviVel.Features.JALVOTRASliderWPDemo
         {
             // Assumes the feature is site-scoped; the cast yields null for any other parent.
             SPSite thisSite = properties.Feature.Parent as SPSite;
-            // Site is guaranteed to have a root web...
-            using (SPWeb web = thisSite.RootWeb)
+            // Site is guaranteed to have a root web... It belongs to that site, so it is not disposed here.
+            SPWeb web = thisSite.RootWeb;
             {
                 // The list is resolved by its URL under the root web, so it is found by address
                 // rather than by display title.
