@@ -24,7 +24,7 @@ namespace Microsoft.SharePoint
 
         public string Url { get; private set; }
         private SPWeb _rootWeb;
-        /// <summary>The site's own root web: one object until the site is disposed, which disposes it too.</summary>
+        /// <summary>The site's own root web, the same object for the site's whole life; disposing the site disposes it.</summary>
         public SPWeb RootWeb { get { return _rootWeb ?? (_rootWeb = new SPWeb(this)); } }
         public SPWeb OpenWeb() { return new SPWeb(this); }
         public void Dispose() { RootWeb.Dispose(); }
