@@ -13,14 +13,14 @@ namespace CyviVel.Presenter
     public class WebPartPresenter
     {
         private IWebPartView _view;
-        private string _rootWeb;
+        private string _rootUrl;
         private string _listName;
         JALVOTRAUtility provider = new JALVOTRAUtility();
 
         public WebPartPresenter(IWebPartView view)
         {
             _view = view;
-            _rootWeb = SPContext.Current.Site.Url;
+            _rootUrl = SPContext.Current.Site.Url;
             // Must equal ItemConstants.RelationList.
             _listName = "Tasks User";
         }
@@ -28,7 +28,7 @@ namespace CyviVel.Presenter
         public void GetAllItems()
         {
 
-            SPList list = provider.GetSPList(_rootWeb, _listName);
+            SPList list = provider.GetSPList(_rootUrl, _listName);
             
 
 
@@ -45,12 +45,10 @@ namespace CyviVel.Presenter
             query.ViewFields = @"<FieldRef Name='LaunchPadUser'/><FieldRef Name='TaskName'/><FieldRef Name='TaskType'/>";
 
             SPListItemCollection items = list.GetItems(query);
-            int count = items.Count;
 
             // GetDataTable returns null when the query finds no items, so the grid is then bound
             // to null.
-            System.Data.DataTable returnTable = items.GetDataTable();
-             _view.ListItems=returnTable;
+            _view.ListItems = items.GetDataTable();
         }
     }
 }

@@ -137,7 +137,6 @@ namespace Microsoft.SharePoint
         private readonly List<SPListItem> _items;
         internal SPListItemCollection(SPList list, List<SPListItem> items) { _list = list; _items = items; }
 
-        public int Count { get { return _items.Count; } }
         public IEnumerator GetEnumerator() { return _items.GetEnumerator(); }
 
         public SPListItem Add(string folderUrl, SPFileSystemObjectType type)
