@@ -37,7 +37,6 @@ namespace CyviVel.LaunchPadTaskWebPart
             {
                 _gridTasks.DataSource = value;
                 _gridTasks.DataBind();
-                return;
             }
         }
     }

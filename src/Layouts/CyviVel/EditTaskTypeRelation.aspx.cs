@@ -69,7 +69,6 @@ namespace CyviVel.Layouts.CyviVel
         {
             // Page_Load bound the grid before this event, so it is bound again to show the row in edit mode.
             _gridTasks.EditIndex = e.NewEditIndex;
-            GridViewRow row = _gridTasks.Rows[e.NewEditIndex];
             DatabindGridView();
         }
         //Event Handler
@@ -81,13 +80,11 @@ namespace CyviVel.Layouts.CyviVel
             {
 
                 GridViewRow row = e.Row;
-                DropDownList taskdl = new DropDownList();
-                DropDownList typedl = new DropDownList();
 
-                // The instances created above are replaced by the template's own controls; if
-                // either ID is missing from the edit template, the DataSource lines below throw.
-                taskdl = (DropDownList)row.FindControl("DropDownTask");
-                typedl = (DropDownList)row.FindControl("DropDownTypeOfTask");
+                // The pickers are the edit template's own controls; if either ID is missing from
+                // the template, the DataSource lines below throw.
+                DropDownList taskdl = (DropDownList)row.FindControl("DropDownTask");
+                DropDownList typedl = (DropDownList)row.FindControl("DropDownTypeOfTask");
 
                 taskdl.DataSource = _tasksData;
                 // Each picker shows the item Title and posts the list item ID as its value.
@@ -95,7 +92,7 @@ namespace CyviVel.Layouts.CyviVel
                 taskdl.DataValueField = "ID";
                 taskdl.DataBind();
 
-                typedl.DataSource = _taskTypesData; ;
+                typedl.DataSource = _taskTypesData;
                 typedl.DataTextField = "Title";
                 typedl.DataValueField = "ID";
                 typedl.DataBind();
