@@ -13,14 +13,11 @@ namespace CyviVel.Model
             {
                 // The site is left open: the list returned below is read by the caller after this returns.
                 SPSite site = new SPSite(rootUrl);
+                using (SPWeb web = site.OpenWeb())
                 {
-                    using (SPWeb web = site.OpenWeb())
-                    {
-                        // The list comes from the root web even though a web was opened; an
-                        // unknown name throws and is rethrown with the list name.
-                        SPList list = site.RootWeb.Lists[listName];
-                        return list;
-                    }
+                    // The list comes from the root web even though a web was opened; an
+                    // unknown name throws and is rethrown with the list name.
+                    return site.RootWeb.Lists[listName];
                 }
             }
             catch

@@ -28,12 +28,10 @@ namespace CyviVel.Features.JALVOTRASliderWPDemo
             SPSite thisSite = properties.Feature.Parent as SPSite;
             // Site is guaranteed to have a root web... It belongs to that site, so it is not disposed here.
             SPWeb web = thisSite.RootWeb;
-            {
-                // The list is resolved by its URL under the root web, so it is found by address
-                // rather than by display title.
-                SPList libraryDocs = web.GetList(SPUrlUtility.CombineUrl(web.Url, "Lists/JALVOTRAPictures"));
-                ProvisionListsWithXmlData(System.IO.Path.Combine(properties.Definition.RootDirectory, "PictureFolders.xml"), libraryDocs);
-            }
+            // The list is resolved by its URL under the root web, so it is found by address
+            // rather than by display title.
+            SPList libraryDocs = web.GetList(SPUrlUtility.CombineUrl(web.Url, "Lists/JALVOTRAPictures"));
+            ProvisionListsWithXmlData(System.IO.Path.Combine(properties.Definition.RootDirectory, "PictureFolders.xml"), libraryDocs);
         }
 
         /// <summary>
@@ -50,10 +48,10 @@ namespace CyviVel.Features.JALVOTRASliderWPDemo
 
             // Only the children of the document element are walked; the root element itself never
             // becomes a folder.
-            XmlNode nodes = xDoc.DocumentElement;
+            XmlNode root = xDoc.DocumentElement;
             string parentUrl = list.RootFolder.ServerRelativeUrl;
             //begin Provisioning the folders with specified items as defined in the xml.
-            SetupFolders(nodes.ChildNodes, list, parentUrl);
+            SetupFolders(root.ChildNodes, list, parentUrl);
 
 
         }
@@ -71,12 +69,12 @@ namespace CyviVel.Features.JALVOTRASliderWPDemo
                 if (node.NodeType == XmlNodeType.Element &&
                     node.Name.Equals("Folder", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    SPListItem itemXml =  list.Items.Add(parentUrl, SPFileSystemObjectType.Folder);
+                    SPListItem folderItem = list.Items.Add(parentUrl, SPFileSystemObjectType.Folder);
                     // A Folder element without a Title attribute throws here, and the folder item
                     // created on the line above is never updated.
                     string title = node.Attributes["Title"].Value;
-                    itemXml["Name"] = title;
-                    itemXml.Update();
+                    folderItem["Name"] = title;
+                    folderItem.Update();
 
                     // The child path is built from the title, so nested folders land under the one
                     // just created.
